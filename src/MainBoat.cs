@@ -41,8 +41,6 @@ public class MainBoat : MonoBehaviour {
 		animation["Damage"].speed = 0.3f;
 		MouseClick.animation["MainAnimation"].speed = 1.5f;
 	
-		mousePos = transform.position;
-
        smoke.particleEmitter.emit = false;
 		MoveParticles.gameObject.SetActive(false);
 
@@ -61,6 +59,8 @@ public class MainBoat : MonoBehaviour {
 		{
 			transform.position = new Vector3(float.Parse(posX), -25.0715f, float.Parse(posZ));
 		}
+
+		mousePos = transform.position;
 	}
 
 	void Update () {

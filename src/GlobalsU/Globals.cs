@@ -90,7 +90,7 @@ namespace GlobalsU{
 			if(PlayerPrefs.GetString("Fame") != null){
 				Fame = int.Parse(PlayerPrefs.GetString("Fame"));
 			}
-			if(PlayerPrefs.GetString("PickedGold") != null){
+			if(PlayerPrefs.GetString("TotalGold") != null){
 				TotalGold = int.Parse(PlayerPrefs.GetString("TotalGold"));
 			}
 		}

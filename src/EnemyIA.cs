@@ -80,7 +80,7 @@ public class EnemyIA : MonoBehaviour {
 						MoveParticle.gameObject.SetActive(true);
 					}
 			}
-		else if(transform.position.x >= OriginalPos.x+0.5f || transform.position.x <= OriginalPos.x-0.5f &&
+		else if(transform.position.x >= OriginalPos.x+0.5f || transform.position.x <= OriginalPos.x-0.5f ||
 				transform.position.z >= OriginalPos.z+0.5f || transform.position.z <= OriginalPos.z-0.5f){
 			transform.LookAt(OriginalPos);
 			transform.Translate(Vector3.forward * (Time.deltaTime  * (Speed*0.5f+1)), Space.Self);

@@ -59,7 +59,8 @@ public static class Program {
 		}
 	}
 
-	/// <summary>The last frame's GUI, the active objects nested under their parents, and the ads.</summary>
+	/// <summary>The last frame's GUI; the active objects nested under their parents, with their positions,
+	/// their turn (local Euler angles) and what their emitters and renderers show; and the ads.</summary>
 	static void Show() {
 		foreach (var (kind, r, text) in Host.drawn)
 			Console.WriteLine(FormattableString.Invariant($"{kind} ({r.x:0.#}, {r.y:0.#}, {r.width:0.#}, {r.height:0.#}) ")
@@ -71,7 +72,9 @@ public static class Program {
 
 	static void Show(GameObject g, string indent) {
 		if (!g.activeSelf) return;
+		var turned = g.transform.localEulerAngles;
 		Console.WriteLine(indent + g.name + " " + g.transform.position
+			+ (turned.magnitude > 0.01f ? " turned " + turned : "")
 			+ (g.particleEmitter != null ? " emit " + g.particleEmitter.emit : "")
 			+ (g.renderer != null ? " texture " + g.renderer.material.mainTexture?.name : ""));
 		foreach (Transform child in g.transform) Show(child.gameObject, indent + "  ");

@@ -59,6 +59,28 @@ public class GameTests {
 		Assert.Contains("HPTotal\t30", File.ReadAllLines(Host.prefsPath));
 	}
 
+	[Fact]
+	public void AChestThatWasNotClickedIsNotTaken() {
+		Play.NewGame();
+		Play.ClickAt(6, Play.Water, 12);
+		Play.Frames(400);
+		Assert.Equal(0, Globals.ChestsFound);
+		Assert.Equal(100, Globals.Gold);
+	}
+
+	[Fact]
+	public void StatusOpensTheShopNearAFriendlyPortAndTellsAPirateApart() {
+		Play.LoadGame("English", "playerX\t-20", "playerZ\t-5");
+		Play.Frames(1);
+		Play.Button("Status");
+		Assert.True(Play.Shows("Sail Away"));
+		Assert.False(Play.Shows("Save and Exit"));
+
+		Play.NewGame("Pirate");
+		Play.Button("Status");
+		Assert.True(Play.Shows("You are poor and unknown Pirate.\n Attack enemy towns and ships\n"));
+	}
+
 	[Theory]
 	[InlineData(250, "None")]
 	[InlineData(251, "Notable")]

@@ -63,34 +63,34 @@ namespace GlobalsU{
 			PlayerPrefs.SetString("playerZ", PlayerLocation.position.z.ToString()); //Z axis position
 		}
 		public static void LoadGame(){
-			if(PlayerPrefs.GetString("HPTotal") != null){
+			if(PlayerPrefs.HasKey("HPTotal")){
 				HPTotal = int.Parse(PlayerPrefs.GetString("HPTotal"));
 			}
-			if(PlayerPrefs.GetString("AtkPow") != null){
+			if(PlayerPrefs.HasKey("AtkPow")){
 				AtkPow = int.Parse(PlayerPrefs.GetString("AtkPow"));
 			}
-			if(PlayerPrefs.GetString("AtkSpd") != null){
+			if(PlayerPrefs.HasKey("AtkSpd")){
 				AtkSpd = int.Parse(PlayerPrefs.GetString("AtkSpd"));
 			}
-			if(PlayerPrefs.GetString("Spd") != null){
+			if(PlayerPrefs.HasKey("Spd")){
 				Spd = int.Parse(PlayerPrefs.GetString("Spd"));
 			}
-			if(PlayerPrefs.GetString("Gold") != null){
+			if(PlayerPrefs.HasKey("Gold")){
 				Gold = int.Parse(PlayerPrefs.GetString("Gold"));
 			}
-			if(PlayerPrefs.GetString("CurrHP") != null){
+			if(PlayerPrefs.HasKey("CurrHP")){
 				CurrHP = int.Parse(PlayerPrefs.GetString("CurrHP"));
 			}
-			if(PlayerPrefs.GetString("EnemiesDestroyed") != null){
+			if(PlayerPrefs.HasKey("EnemiesDestroyed")){
 				EnemiesDestroyed = int.Parse(PlayerPrefs.GetString("EnemiesDestroyed"));
 			}
-			if(PlayerPrefs.GetString("ChestsFound") != null){
+			if(PlayerPrefs.HasKey("ChestsFound")){
 				ChestsFound = int.Parse(PlayerPrefs.GetString("ChestsFound"));
 			}
-			if(PlayerPrefs.GetString("Fame") != null){
+			if(PlayerPrefs.HasKey("Fame")){
 				Fame = int.Parse(PlayerPrefs.GetString("Fame"));
 			}
-			if(PlayerPrefs.GetString("TotalGold") != null){
+			if(PlayerPrefs.HasKey("TotalGold")){
 				TotalGold = int.Parse(PlayerPrefs.GetString("TotalGold"));
 			}
 		}

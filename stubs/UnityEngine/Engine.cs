@@ -116,8 +116,8 @@ namespace UnityEngine {
 			}
 		}
 
-		/// <summary>Null for a key never set.</summary>
-		public static string GetString(string key) => Prefs.TryGetValue(key, out var value) ? value : null;
+		/// <summary>"" for a key never set, as Unity's.</summary>
+		public static string GetString(string key) => Prefs.TryGetValue(key, out var value) ? value : "";
 		public static void SetString(string key, string value) => Prefs[key] = value;
 		public static bool HasKey(string key) => Prefs.ContainsKey(key);
 		public static void DeleteAll() => Prefs.Clear();

@@ -4,6 +4,8 @@ public class DistanceCull : MonoBehaviour {
 
 	public Transform Player;
 	public double CullDistance = 200.0;
+
+	bool LowMemory;
  
 	// Use this for initialization
 	void Start () {
@@ -12,9 +14,10 @@ public class DistanceCull : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(SystemInfo.systemMemorySize < 513){
+		// On a device with 512 MB or less the cull distance is cut once, to two thirds.
+		if(SystemInfo.systemMemorySize < 513 && !LowMemory){
 			CullDistance = CullDistance / 1.5;
-			return ;
+			LowMemory = true;
 		}
 		// Every frame, each direct child within CullDistance of Player is shown and any farther
 		// one is hidden.

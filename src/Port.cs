@@ -21,6 +21,8 @@ public class Port : MonoBehaviour {
 	public bool Pirate;
 
 	bool ShowStats;
+
+	bool PlayerNear;
 	
 	public GUIStyle StyleOne;
 	
@@ -177,6 +179,7 @@ public class Port : MonoBehaviour {
 						} else {
 							//Close to ourt port
 							GlobalsU.Globals.ClosePort = true;
+							PlayerNear = true;
 							// Friendly ports heal 5 HP once per second and then clamp to HPTotal,
 							// so a 98/100 ship ends at 100.
 							if(RegenTime <= Time.time) {
@@ -196,21 +199,21 @@ public class Port : MonoBehaviour {
 						}
 					
 					} else {
-						// Every out-of-range branch clears ClosePort and regen; with several
-						// ports, the last one to update decides the shared flag.
-						GlobalsU.Globals.ClosePort = false;
+						// Every out-of-range branch clears regen, and ClosePort only where this
+						// port set it, so another port's ClosePort stands.
+						if(PlayerNear) GlobalsU.Globals.ClosePort = PlayerNear = false;
 						ParticleRegen.particleEmitter.emit = false;
 					}
 				} else {
-					GlobalsU.Globals.ClosePort = false;
+					if(PlayerNear) GlobalsU.Globals.ClosePort = PlayerNear = false;
 					ParticleRegen.particleEmitter.emit = false;
 				}
 			} else {
-				GlobalsU.Globals.ClosePort = false;
+				if(PlayerNear) GlobalsU.Globals.ClosePort = PlayerNear = false;
 				ParticleRegen.particleEmitter.emit = false;
 			}
 		} else {
-			GlobalsU.Globals.ClosePort = false;
+			if(PlayerNear) GlobalsU.Globals.ClosePort = PlayerNear = false;
 			ParticleRegen.particleEmitter.emit = false;
 		}
 		 

@@ -94,8 +94,11 @@ public class PortTests {
 		Assert.Equal(2, Host.drawn.Count(d => d.text == "Maximum Value!"));
 		Assert.Equal(2, Host.drawn.Count(d => d.text == "statEnd"));
 
-		// Away from a friendly port (the enemy PortRoyale updates last), the frame that closes the shop
-		// draws the placeholders.
+		// The enemy PortRoyale, updating last and far off, leaves SanJuan's ClosePort; away from port,
+		// the frame that closes the shop draws the placeholders.
+		Assert.True(Globals.ClosePort);
+		Play.Find("Ship").transform.position = new Vector3(0, Scenes.Sea, 0);
+		Play.Frames(1);
 		Assert.False(Globals.ClosePort);
 		var sail = Host.drawn.Last(d => d.text == "Sail Away").rect;
 		Host.mousePosition = new Vector3(sail.x + 1, Screen.height - sail.y - 1, 0);

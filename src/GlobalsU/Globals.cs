@@ -116,6 +116,7 @@ namespace GlobalsU{
 			DamageParticle = false;
 			ChestsFound = 0;
 			Fame = 0;
+			TotalGold = 0;
 			Pointer = 1;
 			PickedGold = 0;
 			Rest = true;

@@ -33,7 +33,7 @@ public class MainBoat : MonoBehaviour {
 
 	private float AtkSpeedTime;
 
-	private int variant = 10;
+	private int attackRange = 10;
 	
 	void Start () {
 
@@ -57,7 +57,7 @@ public class MainBoat : MonoBehaviour {
 		// and y is fixed at sea level.
 		if (float.TryParse(posX, out TempX))
 		{
-			transform.position = new Vector3(float.Parse(posX), -25.0715f, float.Parse(posZ));
+			transform.position = new Vector3(TempX, -25.0715f, float.Parse(posZ));
 		}
 
 		mousePos = transform.position;
@@ -139,13 +139,13 @@ public class MainBoat : MonoBehaviour {
 		
 		if (Globals.AtackOn == true) {
 
-			// The range is a square of half-width variant around the ship, not a circle. It starts
-			// at 10 and grows during the turn, so an engaged enemy has to move further away to
-			// break off.
-			if (Globals.enemy.transform.position.x <= transform.position.x + variant &&
-			    Globals.enemy.transform.position.x >= transform.position.x - variant &&
-			    Globals.enemy.transform.position.z <= transform.position.z + variant &&
-			    Globals.enemy.transform.position.z >= transform.position.z - variant) {
+			// The range is a square of half-width attackRange around the ship, not a circle. It
+			// starts at 10 and grows during the turn, so an engaged enemy has to move further away
+			// to break off.
+			if (Globals.enemy.transform.position.x <= transform.position.x + attackRange &&
+			    Globals.enemy.transform.position.x >= transform.position.x - attackRange &&
+			    Globals.enemy.transform.position.z <= transform.position.z + attackRange &&
+			    Globals.enemy.transform.position.z >= transform.position.z - attackRange) {
 				
 				// Holding the destination on the ship's own position makes LateUpdate stop moving
 				// it during combat.
@@ -162,7 +162,7 @@ public class MainBoat : MonoBehaviour {
 				if (Rotation <= 45) {
 					transform.Rotate (0, 5, 0);
 					Rotation += 3;
-					variant += 1;
+					attackRange += 1;
 					AtkSpeedTime = Time.time + 0.6f;
 				}
 
@@ -208,7 +208,7 @@ public class MainBoat : MonoBehaviour {
 							if (Physics.Raycast (ray, out hit, 100)) {
 								mousePos = hit.point;
 								BoatPosZ = mousePos.z;
-								MouseClick.transform.position = new Vector3 (hit.point.x, hit.point.y, hit.point.z);
+								MouseClick.transform.position = hit.point;
 							}
 
 							if (MouseClick.animation.isPlaying == false) {
@@ -226,7 +226,7 @@ public class MainBoat : MonoBehaviour {
 
 							Rotation = 0;
 							Look = false;
-							variant = 10;
+							attackRange = 10;
 						}
 					}
 				}
@@ -257,7 +257,7 @@ public class MainBoat : MonoBehaviour {
 							MouseClick.transform.position = new Vector3 (hit.point.x, -25.19041f, hit.point.z);
 						}
 
-						variant = 10;
+						attackRange = 10;
 
 						if (MouseClick.animation.isPlaying == false) {
 							Flecha1.gameObject.SetActive(true);

@@ -39,7 +39,7 @@ public class MainCamera : MonoBehaviour
 	public Texture PirateFlag;
 	
 	
-	int counterOne = 225;
+	int goldPopupY = 225;
 	int PowerPrice = 2000;
 	int AtkSpeedPrice = 200;
 	int SpeedPrice = 200;
@@ -126,17 +126,17 @@ public class MainCamera : MonoBehaviour
 	/// </summary>
 	string GetFameTitle ()
 	{
-		int k = Globals.Fame;
+		int fame = Globals.Fame;
 		
-		if (k <= 250) {
+		if (fame <= 250) {
 			return "None";
-		} else if (k <= 1000) {
+		} else if (fame <= 1000) {
 			return "Notable";		
-		} else if (k <= 2000) {
+		} else if (fame <= 2000) {
 			return "Prominent";
-		} else if (k <= 3500) {
+		} else if (fame <= 3500) {
 			return "Renowned";	
-		} else if (k <= 7000) {	
+		} else if (fame <= 7000) {	
 			return "Infamous";
 		} else {
 			return "Glorious";
@@ -149,36 +149,36 @@ public class MainCamera : MonoBehaviour
 	/// </summary>
 	string GetStatusMessage ()
 	{
-		int k = Globals.Fame;
+		int fame = Globals.Fame;
 		
-		if (k <= 250) {			
+		if (fame <= 250) {			
 			if (Globals.Faction != "Pirate") {
 				return "You are poor and unknown.\n Attack enemy towns and ships\n for the glory of the " + Globals.Faction + " Crown.";
 			} else {
 				return "You are poor and unknown Pirate.\n Attack enemy towns and ships\n";
 			}
 			
-		} else if (k <= 1000) {			
+		} else if (fame <= 1000) {			
 			if (Globals.Faction != "Pirate") {
 				return "You earned some fame and gold\n The " + Globals.Faction + " Crown thinks of \n You as Notable but unimportant.";
 			} else {
 				return "You earned some fame and gold\n The local colonists think of \n You as Notable but unimportant.";
 			}
-		} else if (k <= 2000) {
+		} else if (fame <= 2000) {
 			if (Globals.Faction != "Pirate") {
 				return "You earned some fame and gold\n The " + Globals.Faction + " Crown has taken \n some notice of your minor accomplishments";
 			} else {
 				return "You earned some fame and gold\n The colonies have taken \n some notice of your minor accomplishments";
 			}
 			
-		} else if (k <= 3500) {
+		} else if (fame <= 3500) {
 			if (Globals.Faction != "Pirate") {
 				return "You earned moderate fame and gold\n You are well known \n to the " + Globals.Faction + " Crown and your enemies.";
 			} else {
 				return "You earned moderate fame and gold\n  You are well known \n in the colonies.";
 			}
 			
-		} else if (k <= 7000) {
+		} else if (fame <= 7000) {
 			if (Globals.Faction != "Pirate") {
 				return "You earned much fame and gold\n You are well known \n to the " + Globals.Faction + " Crown\n and your enemies fear you.";
 			} else {
@@ -195,17 +195,17 @@ public class MainCamera : MonoBehaviour
 	/// </summary>
 	string GetRetireTitle ()
 	{
-		int k = Globals.Fame;
+		int fame = Globals.Fame;
 		
-			if (k <= 250) {
+			if (fame <= 250) {
 				return "You retired with no fame and little gold,\n you retire in a small village\n as the local Beggar";
-			} else if (k <= 1000) {
+			} else if (fame <= 1000) {
 				return "You retired with some fame and some gold,\n you retire in a small village \n as the local Constable";
-			} else if (k <= 2000) {
+			} else if (fame <= 2000) {
 				return "You retired with some fame and some gold,\n you retire in a small village\n as the local Innkeeper";
-			} else if (k <= 3500) {
+			} else if (fame <= 3500) {
 				return "You retired with moderate fame and gold,\n you retire in a small village\n as the local Fencing Master";
-			} else if (k <= 7000) {
+			} else if (fame <= 7000) {
 				return "You retired with much fame and gold,\n you became a Mayor of a small village\n";
 			} else {
 				return "You retired with very much fame and gold,\n you became a Governor of the colonies\n";
@@ -278,13 +278,13 @@ public class MainCamera : MonoBehaviour
 		// It then resets and clears PickedObject, so a second pickup during the rise only changes
 		// the amount shown.
 		if (Globals.PickedObject){
-			GUI.Label (new Rect(200, counterOne, 150, 150), "+ " + Globals.PickedGold, StyleThree);
+			GUI.Label (new Rect(200, goldPopupY, 150, 150), "+ " + Globals.PickedGold, StyleThree);
 			
-			counterOne--;
+			goldPopupY--;
 			
 			
-			if (counterOne <= 50){
-				counterOne = 225;
+			if (goldPopupY <= 50){
+				goldPopupY = 225;
 				Globals.PickedObject = false;
 			}
 			
@@ -781,7 +781,7 @@ public class MainCamera : MonoBehaviour
 			
 			// The two buttons split the bottom edge. Each is half the width minus 20 px, one
 			// ending at the center and the other starting there.
-			if (GUI.Button(new Rect(centerX - ((Screen.width/2 - 20)/1), Screen.height - 80, Screen.width/2 - 20, 60), "Play Again!")) {
+			if (GUI.Button(new Rect(centerX - (Screen.width/2 - 20), Screen.height - 80, Screen.width/2 - 20, 60), "Play Again!")) {
 				Globals.Restart();
 			}
 			

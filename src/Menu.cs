@@ -28,9 +28,8 @@ public class Menu : MonoBehaviour {
 	void Start () {
 		LoadingFlag = false;
 		InstructionFlag = true;
-		// -1 is Unity's SleepTimeout.NeverSleep, so the device screen stays on while the menu is
-		// open.
-		Screen.sleepTimeout = -1;
+		// The device screen stays on while the menu is open.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		AdMobUnityPlugin.HideAds();
 	}
 	
@@ -48,9 +47,9 @@ public class Menu : MonoBehaviour {
 
 		// A reset requested elsewhere wipes every saved key here, before the save check below, so
 		// the menu falls through to the intro.
-		if(GlobalsU.Globals.Rest == true) {
+		if(GlobalsU.Globals.Restarted == true) {
 			PlayerPrefs.DeleteAll();
-			GlobalsU.Globals.Rest = false;
+			GlobalsU.Globals.Restarted = false;
 			InstructionFlag = true;
 		}
 

@@ -21,7 +21,7 @@ namespace GlobalsU{
 		public static int EnemyHP = 0;
 		public static int EnemiesDestroyed = 0;
 		public static int PickedGold;
-		public static bool Rest = false;
+		public static bool Restarted = false;
 		public static bool ActControls = true;
 		public static bool PickedObject = false;
 		public static bool Buy = false;
@@ -119,7 +119,7 @@ namespace GlobalsU{
 			TotalGold = 0;
 			Pointer = 1;
 			PickedGold = 0;
-			Rest = true;
+			Restarted = true;
 			PlayerPrefs.DeleteAll();
 			Application.LoadLevel(0);
 		}

@@ -15,6 +15,10 @@ namespace UnityEngine {
 		public static bool showCursor = true;
 	}
 
+	public static class SleepTimeout {
+		public const int NeverSleep = -1;
+	}
+
 	public static class SystemInfo {
 		/// <summary>This machine's memory in MB.</summary>
 		public static int systemMemorySize => (int) (System.GC.GetGCMemoryInfo().TotalAvailableMemoryBytes >> 20);

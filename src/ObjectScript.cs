@@ -48,7 +48,7 @@ public class ObjectScript : MonoBehaviour {
 							GlobalsU.Globals.PickedObject = true;
 							// Fame grows by a fifth of the gold, with integer division: a 42-gold
 							// chest gives 8.
-							GlobalsU.Globals.Fame += (int)(GoldValue / 5);
+							GlobalsU.Globals.Fame += GoldValue / 5;
 							GlobalsU.Globals.ChestsFound++;
 							// Uses >= rather than ==, so every chest from the 32nd on adds the
 							// 1000 bonus.

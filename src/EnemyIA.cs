@@ -166,15 +166,15 @@ public class EnemyIA : MonoBehaviour {
 		
 	void OnGUI(){
 		if(ShowStats){
-			int x = Screen.width/6;
+			int bgWidth = Screen.width/6;
 			if(Screen.width > 600){
-				int y = 100;
+				int bgHeight = 100;
 				StyleOne.fontSize = 30;
-				GUI.DrawTexture(new Rect(0, 0, x, y), backEnemy);
+				GUI.DrawTexture(new Rect(0, 0, bgWidth, bgHeight), backEnemy);
 			}else{
-				int y = 80;
+				int bgHeight = 80;
 				StyleOne.fontSize = 20;
-				GUI.DrawTexture(new Rect(0, 0, x, y), backEnemy);
+				GUI.DrawTexture(new Rect(0, 0, bgWidth, bgHeight), backEnemy);
 			}
 			// Thresholds are checked from high to low and the first match names the ship.
 			if(HP >= 200){

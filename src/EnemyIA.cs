@@ -71,7 +71,7 @@ public class EnemyIA : MonoBehaviour {
 						}
 					}else{
 						transform.LookAt(Player);
-						transform.Translate(Vector3.fwd * (Time.deltaTime  * (Speed*0.5f+1)), Space.Self);
+						transform.Translate(Vector3.forward * (Time.deltaTime  * (Speed*0.5f+1)), Space.Self);
 						Look = false;
 						Rotation = 0;
 						// Leaving firing range resets the aim. The next approach waits 0.5 s,

@@ -18,7 +18,6 @@ namespace UnityEngine {
 		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 down => new Vector3(0, -1, 0);
 		public static Vector3 forward => new Vector3(0, 0, 1);
-		public static Vector3 fwd => forward;
 
 		public float magnitude => V.Length();
 		public Vector3 normalized => magnitude > 1e-5f ? new Vector3(N.Vector3.Normalize(V)) : zero;
